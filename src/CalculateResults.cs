@@ -15,9 +15,11 @@ public class CalculateResults : MonoBehaviour {
 			FightReward.text = 0 + string.Empty;
 			TimerReward.text = 0 + string.Empty;
 			PerfectReward.text = 0 + string.Empty;
+			GameData.SetCareerLosses ();
 		} 
 		else 
 		{
+			GameData.SetCareerWins ();
 			GameData.SetCurrentLevelStatus (GameData.GetCurrentLevel () + 1);
 
 			FightReward.text = LevelManager.mInstance.mLevelReward + string.Empty;

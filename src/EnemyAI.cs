@@ -1,0 +1,7 @@
+using UnityEngine;
+
+public class EnemyAI : MonoBehaviour {
+
+	public string EnemyName;
+	public Sprite EnemyAvatar;
+}

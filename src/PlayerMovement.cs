@@ -1,0 +1,7 @@
+using UnityEngine;
+
+public class PlayerMovement : MonoBehaviour {
+
+	public string PlayerName;
+	public Sprite PlayerAvatar;
+}
