@@ -7,9 +7,8 @@ namespace GoogleMobileAds.Api
 {
 	public static class MobileAds
 	{
-		public static string appId;
-
-		public static void Initialize(string appId) => MobileAds.appId = appId;
+		// With no network there is nothing to set up.
+		public static void Initialize(string appId) { }
 	}
 
 	public enum Gender { Unknown, Male, Female }
