@@ -102,6 +102,14 @@ public static class Program
 
 	static Texture Picture(string name) => new Texture { name = name };
 
+	// A shown picture, named as the object that shows it.
+	static GameObject Picture(string name, GameObject parent)
+	{
+		var picture = Make<RawImage>(name, parent);
+		picture.texture = Picture(name);
+		return picture.gameObject;
+	}
+
 	static void Menu()
 	{
 		var menu = Make<GameMenu>("GameMenu");
@@ -120,11 +128,10 @@ public static class Program
 		var levels = Make<LevelSelectionManager>("LevelSelectionManager");
 		levels.GreyScaleMaterial = new Material { name = "grey" };
 		levels.mLevels = Enumerable.Range(1, 20).Select(n => {
-			var level = Make<RawImage>("Level " + n, menu.LevelsGUI);
-			level.texture = Picture("level " + n);
-			level.gameObject.AddComponent<Button>();
-			Make<RawImage>("Lock", level.gameObject).texture = Picture("lock");
-			return level.gameObject;
+			GameObject level = Picture("Level " + n, menu.LevelsGUI);
+			level.AddComponent<Button>();
+			Picture("Lock", level);
+			return level;
 		}).ToArray();
 
 		var players = Make<PlayerSelectionManager>("PlayerSelectionManager");
@@ -183,7 +190,7 @@ public static class Program
 		timer.canRunTimer = true;
 
 		var arenas = Make<RandomArena>("RandomArena");
-		arenas.mArenas = new[] { "City", "Desert", "Factory" }.Select(a => Make<RawImage>(a, arenas.gameObject)).Select(r => { r.texture = Picture(r.gameObject.name); return r.gameObject; }).ToArray();
+		arenas.mArenas = new[] { "City", "Desert", "Factory" }.Select(a => Picture(a, arenas.gameObject)).ToArray();
 
 		var links = Make<GameLinks>("GameLinks");
 		links.LoadingGUI = Label("LoadingGUI", "Loading...", null, false).gameObject;
