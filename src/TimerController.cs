@@ -25,9 +25,9 @@ public class TimerController : MonoBehaviour {
 
 	public void SetTimer(float mRawSec)
 	{
-		string mSeconds = Mathf.Floor(mRawSec/60).ToString("00");
-		string mMinutes = Mathf.Floor(mRawSec%60).ToString("00");
+		string mMinutes = Mathf.Floor(mRawSec/60).ToString("00");
+		string mSeconds = Mathf.Floor(mRawSec%60).ToString("00");
 
-		mTimerText.text = mSeconds + ":" + mMinutes;
+		mTimerText.text = mMinutes + ":" + mSeconds;
 	}
 }
