@@ -18,7 +18,7 @@ public class EnemyController : MonoBehaviour {
     
 	public void InstantiateEnemy(int mIndex, int instantiatePos)
 	{
-		mCurrentEnemy = Instantiate (mEnemies [mIndex], EnemyInstantiatePosition [instantiatePos].position, Quaternion.identity) as GameObject;
+		mCurrentEnemy = Instantiate (mEnemies [mIndex], EnemyInstantiatePosition [instantiatePos].position, Quaternion.identity);
 
 		EnemyAvatarImage.sprite = mCurrentEnemy.GetComponent<EnemyAI> ().EnemyAvatar;
 		HealthBarHUDName.text = mCurrentEnemy.GetComponent<EnemyAI> ().EnemyName;

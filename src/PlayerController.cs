@@ -23,7 +23,7 @@ public class PlayerController : MonoBehaviour {
 
 	void InstantiatePlayer(int mIndex)
 	{
-		mCurrentPlayer = Instantiate (mPlayers [mIndex], PlayerInstantiatePosition.position, Quaternion.identity) as GameObject;
+		mCurrentPlayer = Instantiate (mPlayers [mIndex], PlayerInstantiatePosition.position, Quaternion.identity);
 
 		CameraFollow.mInstance.SetPlayerAsTarget (mCurrentPlayer);
 		PlayerAvatarImage.sprite = mCurrentPlayer.GetComponent<PlayerMovement> ().PlayerAvatar;
