@@ -79,7 +79,7 @@ public class GameData : MonoBehaviour {
 	{
 		PlayerPrefs.SetInt ("CurrentPlayerStatus_" + targetPlayerStatus, 1);
 
-		GameServicesManager.mInstance.OnAddScoreToLeaderBorad (GameServicesManager.mInstance.Leaderboard_SuperheroesOwned, GetTotalUnlockedRobots ());
+		GameServicesManager.mInstance.OnAddScoreToLeaderBoard (GameServicesManager.mInstance.Leaderboard_SuperheroesOwned, GetTotalUnlockedRobots ());
 
 		if (GetTotalUnlockedRobots () == 2) {
 			GameServicesManager.mInstance.OnReportProgressToAchievements (GameServicesManager.mInstance.Achievement_PartTimeHero, 100);
@@ -117,7 +117,7 @@ public class GameData : MonoBehaviour {
 	public static void SetCareerWins()
 	{
 		PlayerPrefs.SetInt ("CareerWins", GetCareerWins()+1);
-		GameServicesManager.mInstance.OnAddScoreToLeaderBorad (GameServicesManager.mInstance.Leaderboard_CareerWins, GetCareerWins());
+		GameServicesManager.mInstance.OnAddScoreToLeaderBoard (GameServicesManager.mInstance.Leaderboard_CareerWins, GetCareerWins());
 	}
 
 	public static int GetCareerWins()
@@ -128,7 +128,7 @@ public class GameData : MonoBehaviour {
 	public static void SetCareerLosses()
 	{
 		PlayerPrefs.SetInt ("CareerLosses", GetCareerLosses()+1);
-		GameServicesManager.mInstance.OnAddScoreToLeaderBorad (GameServicesManager.mInstance.Leaderboard_CareerLosses, GetCareerLosses());
+		GameServicesManager.mInstance.OnAddScoreToLeaderBoard (GameServicesManager.mInstance.Leaderboard_CareerLosses, GetCareerLosses());
 	}
 
 	public static int GetCareerLosses()

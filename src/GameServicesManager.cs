@@ -32,7 +32,7 @@ public class GameServicesManager : MonoBehaviour {
 		});
 	}
 
-	public void OnAddScoreToLeaderBorad(string mLeaderboardId, long mScore)
+	public void OnAddScoreToLeaderBoard(string mLeaderboardId, long mScore)
 	{
 		Social.ReportScore (mScore, mLeaderboardId, (bool success) => {
 			print ("Score reported: " + success);
